@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class PushPlate_scr : MonoBehaviour 
+{	
+	public bool Active = false;
+
+	void OnTriggerEnter (Collider myCol)
+	{
+		if(myCol.gameObject.name == "Player1" || myCol.gameObject.name == "Player2"){
+			Active = true;
+		}
+	}
+	
+	void OnTriggerExit (Collider myCol)
+	{
+		if(myCol.gameObject.name == "Player1" || myCol.gameObject.name == "Player2"){
+			Active = false;
+		}	
+	}
+}
