@@ -26,6 +26,19 @@ public abstract class SceneTest
 		for (int i = 0; i < count; i++) Engine.Frame(held);
 	}
 
+	// the example's level, loaded as "1Level_Scene"
+	protected static void Level()
+	{
+		Engine.Reset("1Level_Scene");
+		Engine.SceneBuilder = Scenes.Load;
+		Scenes.Level();
+	}
+
+	protected static T Get<T>(string name) where T : Component
+	{
+		return GameObject.Find(name).GetComponent<T>();
+	}
+
 	protected static GameObject Make(string name, GameObject parent = null)
 	{
 		GameObject go = new GameObject(name);

@@ -1,0 +1,86 @@
+using UnityEngine;
+using Xunit;
+
+public class PlayTests : SceneTest
+{
+	[Fact]
+	public void PlayersRunTogetherUpToTheirSpeedJumpLandAndStandOnACeilingUpsideDown()
+	{
+		Level();
+		PlayerControl_scr control = Get<PlayerControl_scr>("GO_SYSTEM");
+		Transform player1 = GameObject.Find("Player1").transform, player2 = GameObject.Find("Player2").transform;
+		Frames(2);
+		Frames(90, KeyCode.RightArrow);
+		Assert.InRange(player1.position.x, 1, 10);
+		Assert.Equal(player1.position.x + 2, player2.position.x, 3);
+		Assert.InRange(player1.GetComponent<Rigidbody>().velocity.x, 3.5f, 4);
+
+		float top = 0;
+		for (int i = 0; i < 10; i++)
+		{
+			Engine.Frame(KeyCode.Space);
+			top = Mathf.Max(top, player1.position.y);
+		}
+		Assert.InRange(top, 0.8f, 2);
+		Frames(60);
+		Assert.True(control.IsPlayer1Onground());
+		Assert.InRange(player1.position.y, 0.3f, 0.36f);
+
+		GameObject ceiling = Make("Ceiling");
+		ceiling.tag = "Solid";
+		ceiling.transform.position = new Vector3(0, 4, 0);
+		ceiling.AddComponent<BoxCollider>().size = new Vector3(40, 1, 1);
+		control.Player1GravityForce = -0.5f;
+		Frames(120);
+		Assert.True(control.IsPlayer1Onground());
+		Assert.InRange(player1.position.y, 3.14f, 3.2f);
+		Assert.InRange(player2.position.y, 0.3f, 0.36f);
+	}
+
+	[Fact]
+	public void CameraFollowsThePlayersMidpointAndShakesForItsFramesOnly()
+	{
+		Level();
+		Frames(2);
+		GameObject.Find("Player2").transform.position = new Vector3(5, 0.3f, 0);
+		Frames(120);
+		Transform camera = GameObject.Find("Main Camera").transform;
+		Vector3 still = camera.position;
+		Assert.Equal(2, still.x, 2);
+		Assert.Equal(0.3f, still.y, 2);
+
+		camera.GetComponent<OBLELOR_Screenshake_scr>().Shake(3, 0.2f, 1, 1, 0);
+		float moved = 0;
+		for (int i = 0; i < 3; i++)
+		{
+			Engine.Frame();
+			Assert.InRange(Vector3.Distance(camera.position, still), 0, 0.3f);
+			Assert.Equal(-10, camera.position.z);
+			moved += Vector3.Distance(camera.position, still);
+		}
+		Assert.True(moved > 0);
+		Engine.Frame();
+		Assert.Equal(still.ToString(), camera.position.ToString());
+	}
+
+	[Fact]
+	public void BothPlayersOnTheirGoalsAndUseLoadTheNextLevelAndSave()
+	{
+		GlobalData_scr.CurrentLevel = GlobalData_scr.CurrentChapter = 1;
+		Level();
+		Frames(2);
+		GameObject.Find("Player1").transform.position = new Vector3(6, 0.3f, 0);
+		Engine.Frame();
+		Engine.Frame(KeyCode.UpArrow);
+		Assert.Equal(0, GlobalData_scr.UnlockedLevel);
+
+		GameObject.Find("Player2").transform.position = new Vector3(8, 0.3f, 0);
+		Engine.Frame();
+		Engine.Frame(KeyCode.UpArrow);
+		Frames(40);
+		Assert.Equal("2Level_Scene", Application.loadedLevelName);
+		Assert.Equal(2, GlobalData_scr.CurrentLevel);
+		Engine.Reset();
+		Assert.Equal(2, PlayerPrefs.GetInt("UnlockedLevel"));
+	}
+}
