@@ -77,7 +77,7 @@ public static class Scenes
 		return camera;
 	}
 
-	static GameObject Box(string name, Vector3 position, Vector3 size, bool trigger = false)
+	public static GameObject Box(string name, Vector3 position, Vector3 size, bool trigger = false)
 	{
 		GameObject box = new GameObject(name);
 		box.transform.position = position;
