@@ -37,9 +37,9 @@ public static class Scenes
 		system.AddComponent<OBLELOR_FadeScreen_scr>();
 		system.AddComponent<InGameUI_scr>();
 		PlayerControl_scr control = system.AddComponent<PlayerControl_scr>();
-		control.Player1HSpeed = control.Player2HSpeed = 4;
+		control.Player1HSpeed = control.Player2HSpeed = 10;
 		control.Player1VSpeed = control.Player2VSpeed = 3;
-		control.Player1Acceleration = control.Player2Acceleration = 40;
+		control.Player1Acceleration = control.Player2Acceleration = 60;
 		control.Player1GravityForce = control.Player2GravityForce = 0.5f;
 		control.Player1JumpForce = control.Player2JumpForce = 8;
 		control.Player1MinJumpForce = control.Player2MinJumpForce = 3;
@@ -95,7 +95,10 @@ public static class Scenes
 		player.AddComponent<Rigidbody>().useGravity = false;
 		player.AddComponent<Animator>();
 		Child("BloodSpatter", player, 0, 0).AddComponent<ParticleSystem>();
-		Child("BodyWall", player, 0, 0).AddComponent<BoxCollider>().size = new Vector3(0.4f, 0.4f, 1);
+		BoxCollider wall = Child("BodyWall", player, 0, 0).AddComponent<BoxCollider>();
+		wall.size = new Vector3(0.4f, 0.4f, 1);
+		// in the game the body wall meets only boxes (a layer of its own); the stand-in has no layers, so it stays off
+		wall.enabled = false;
 	}
 
 	static GameObject Child(string name, GameObject parent, float x, float y)

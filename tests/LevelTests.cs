@@ -166,8 +166,8 @@ public class LevelTests : SceneTest
 		Start();
 		Trigger("Flip", -1, 0.3f).AddComponent<DirectionFlip_scr>();
 		Frames(2);
-		Assert.Equal(new[] { -4f, -40 }, new[] { control.Player1HSpeed, control.Player1Acceleration });
-		Assert.Equal(4, control.Player2HSpeed);
+		Assert.Equal(new[] { -10f, -60 }, new[] { control.Player1HSpeed, control.Player1Acceleration });
+		Assert.Equal(10, control.Player2HSpeed);
 		Frames(30, KeyCode.RightArrow);
 		Assert.True(player1.transform.position.x < -1.5f);
 		Assert.True(player2.transform.position.x > 1.5f);
@@ -181,5 +181,194 @@ public class LevelTests : SceneTest
 		treadmill.transform.position = new Vector3(-8, 0.3f, 0);
 		Frames(20);
 		Assert.Equal(x2 + 2, player2.transform.position.x, 1);
+	}
+
+	static GameObject Crate(string name, float x, string handle)
+	{
+		GameObject crate = Scenes.Box(name, new Vector3(x, 0.5f, 0), new Vector3(1, 1, 1));
+		crate.AddComponent<Rigidbody>();
+		Trigger(handle, x, 0.5f, 1.6f, 1.2f).transform.parent = crate.transform;
+		return crate;
+	}
+
+	[Fact]
+	public void BoxesArePushedPulledAndCarriedThenThrown()
+	{
+		Start();
+		GameObject push = Crate("PushCrate", -2, "Push"), pull = Crate("PullCrate", 2, "Pull");
+		push.transform.Find("Push").gameObject.AddComponent<PushBox_scr>();
+		pull.transform.Find("Pull").gameObject.AddComponent<PullBox_scr>();
+		Frames(2);
+		Frames(30, KeyCode.LeftArrow);
+		Assert.True(push.transform.position.x < -2.3f);
+		Assert.Equal(2, pull.transform.position.x, 3);
+		player1.transform.position = new Vector3(2.9f, 0.3f, 0);
+		Frames(30, KeyCode.RightArrow, KeyCode.LeftControl);
+		Assert.True(pull.transform.position.x > 2.3f);
+
+		GameObject crate = Crate("Crate", player1.transform.position.x + 0.9f, "Grab");
+		crate.transform.Find("Grab").gameObject.AddComponent<PushPull_scr>();
+		Frames(2);
+		Engine.Frame(KeyCode.E);
+		Assert.Equal(player1.transform, crate.transform.parent);
+		Frames(20, KeyCode.RightArrow);
+		Assert.Equal(player1.transform.position + new Vector3(0, 1, 0), crate.transform.position);
+		Engine.Frame(KeyCode.E);
+		Frames(10);
+		Assert.Null(crate.transform.parent);
+		Assert.True(crate.GetComponent<Rigidbody>().velocity.x > 2);
+		Assert.True(crate.transform.position.x > player1.transform.position.x + 0.1f);
+	}
+
+	[Fact]
+	public void PlatePlatformTrapDoorAndShownObjectAnswerThePlayers()
+	{
+		Start();
+		PushPlate_scr plate = Trigger("Plate", -1, 0.1f, 0.6f, 0.2f).AddComponent<PushPlate_scr>();
+		GameObject trap = Make("Trap");
+		Make("Particles", trap).AddComponent<ParticleSystem>();
+		Trigger("Stasis", -1, 0.3f).transform.parent = trap.transform;
+		Trap_scr stasis = trap.transform.Find("Stasis").gameObject.AddComponent<Trap_scr>();
+		GameObject door = Scenes.Box("Door", new Vector3(6, 0.5f, 0), new Vector3(1, 1, 1));
+		Trigger("Filter", 6, 0.5f).transform.parent = door.transform;
+		door.transform.Find("Filter").gameObject.AddComponent<RedFilterDoor_scr>();
+		GameObject through = Scenes.Box("JumpThrough", new Vector3(1, 0.7f, 0), new Vector3(1.2f, 0.2f, 1));
+		through.tag = "Solid";
+		through.AddComponent<JumpThrough_scr>();
+		GameObject shown = Make("Shown");
+		EnableGO_scr both = Trigger("Both", 0, 0.3f, 4).AddComponent<EnableGO_scr>();
+		both.gameObjectToChange = shown;
+		both.Show = true;
+		Frames(2);
+		Assert.True(plate.Active);
+		Assert.True(shown.activeSelf);
+		shown.SetActive(false);
+
+		Engine.Frame(KeyCode.E);
+		Assert.Equal(new Color(255, 0, 0, 1), trap.transform.Find("Particles").GetComponent<ParticleSystem>().startColor);
+		Frames(20, KeyCode.RightArrow);
+		Assert.Equal(new Vector3(-1, 0.3f, 0), player1.transform.position);
+		Assert.True(player2.transform.position.x > 1.5f);
+		Engine.Frame(KeyCode.E);
+		Frames(40, KeyCode.LeftArrow);
+		Assert.False(plate.Active);
+		Assert.False(stasis.StunActive);
+		Assert.False(shown.activeSelf);
+
+		player2.transform.position = new Vector3(1, 0.3f, 0);
+		Frames(20, KeyCode.Space);
+		Frames(40);
+		Assert.InRange(player2.transform.position.y, 1.1f, 1.16f);
+		Assert.True(control.IsPlayer2Onground());
+
+		player2.transform.position = new Vector3(6, 0.5f, 0);
+		Engine.Frame();
+		Assert.False(door.GetComponent<BoxCollider>().enabled);
+		player1.transform.position = new Vector3(6, 0.5f, 0);
+		Engine.Frame();
+		Assert.True(door.GetComponent<BoxCollider>().enabled);
+	}
+
+	[Fact]
+	public void MovingPlatformGoesToAndFroCarryingAPlayerAndParallaxFollowsTheCamera()
+	{
+		Start();
+		GameObject platform = Scenes.Box("Platform", new Vector3(-1, 1, 0), new Vector3(2, 0.2f, 1));
+		platform.tag = "Solid";
+		platform.AddComponent<Rigidbody>().isKinematic = true;
+		Trigger("Carrier", -1, 1.4f, 2, 0.6f).transform.parent = platform.transform;
+		platform.transform.Find("Carrier").gameObject.AddComponent<Parenting_scr>();
+		MovingPlatform_scr mover = platform.AddComponent<MovingPlatform_scr>();
+		mover.Distance = 2;
+		mover.Runtime = 1;
+		mover.MoveActive = true;
+		Paralax_scr layer = Make("Layer").AddComponent<Paralax_scr>();
+		layer.ScrollRateX = layer.ScrollRateY = 50;
+		player1.transform.position = new Vector3(-1, 1.5f, 0);
+		Frames(2);
+		Frames(56);
+		Transform camera = GameObject.Find("Main Camera").transform;
+		Vector3 before = camera.position;
+		Engine.Frame();
+		Vector3 moved = camera.position - before, layerAt = layer.transform.position;
+		Engine.Frame();
+		Assert.True(moved.x > 0.01f);
+		Assert.True(Vector3.Distance(layer.transform.position - layerAt, moved / 2) < 1e-4f);
+		Assert.Equal(platform.transform, player1.transform.parent);
+		Vector3 riding = player1.transform.localPosition;
+		Assert.Equal(1, platform.transform.position.x, 1);
+		Assert.Equal(1, player1.transform.position.x, 1);
+		Assert.Equal(1.4f, player1.transform.position.y, 1);
+		Frames(30);
+		Assert.InRange(platform.transform.position.x, -0.2f, 0.2f);
+		Assert.Equal(riding.ToString(), player1.transform.localPosition.ToString());
+	}
+
+	[Fact]
+	public void EyeBossTurnsToThePlayerItSeesAndItsLineEndsWhereItsRayHits()
+	{
+		Start();
+		GameObject boss = Make("EyeBoss");
+		boss.transform.position = new Vector3(0, 3, 0);
+		Make("LineRenderer", boss).AddComponent<LineRenderer>();
+		boss.AddComponent<OBJ_EyeBoss_scr>();
+		GameObject wall = Scenes.Box("Wall", new Vector3(0.5f, 1.6f, 0), new Vector3(0.3f, 0.3f, 1));
+		Frames(300);
+		Assert.Equal(Mathf.Atan2(2.7f, 1) * 180 / Mathf.PI, boss.transform.localEulerAngles.z, 1);
+		LineRenderer line = boss.transform.Find("LineRenderer").GetComponent<LineRenderer>();
+		Assert.Equal(boss.transform.position, line.GetPosition(0));
+		Assert.Equal(0.6f, line.GetPosition(1).y, 2);
+		Assert.Equal(-0.89f, line.GetPosition(1).x, 2);
+
+		Object.Destroy(wall);
+		Frames(300);
+		Assert.Equal(Mathf.Atan2(2.7f, -1) * 180 / Mathf.PI, boss.transform.localEulerAngles.z, 1);
+	}
+
+	[Fact]
+	public void EffectsFadeTheSpriteAndSetTheShaderBlur()
+	{
+		SpriteRenderer sprite = Make("Glow").AddComponent<SpriteRenderer>();
+		sprite.color = new Color(1, 0.5f, 0.5f);
+		sprite.gameObject.AddComponent<SmoothFade_scr>().Speed = 0.05f;
+		MeshRenderer plane = Make("Plane").AddComponent<MeshRenderer>();
+		plane.gameObject.AddComponent<BlurControl>();
+		MeshRenderer layer = Make("Layer").AddComponent<MeshRenderer>();
+		layer.enabled = false;
+		layer.gameObject.AddComponent<LayerBlurEffect_scr>().BlurIntensity = 3;
+		float low = 1, high = 0, h = -1, s = 0, v;
+		for (int i = 0; i < 60; i++)
+		{
+			Engine.Frame();
+			HSVColor.ColorToHSV(sprite.color, out h, out s, out v);
+			low = Mathf.Min(low, v);
+			high = Mathf.Max(high, v);
+		}
+		Assert.InRange(low, 0.25f, 0.3f);
+		Assert.InRange(high, 1, 1.05f);
+		Assert.Equal(0, h, 2);
+		Assert.Equal(0.5f, s, 2);
+		Assert.True(layer.enabled);
+		Assert.Equal(3, layer.material.GetFloat("_blurSizeXY"));
+		Assert.Equal(101, layer.transform.localScale.x);
+
+		Frames(60, KeyCode.UpArrow);
+		Assert.Equal(1, plane.material.GetFloat("_blurSizeXY"), 3);
+		Frames(1200, KeyCode.UpArrow);
+		Assert.Equal(20, plane.material.GetFloat("_blurSizeXY"));
+		Frames(1300, KeyCode.DownArrow);
+		Assert.Equal(0, plane.material.GetFloat("_blurSizeXY"));
+	}
+
+	[Fact]
+	public void TokenAtAndPrefabCollectionHandOnTheirValues()
+	{
+		Assert.Equal("b", OBLELOR_Collections.TokenAt("a,b,c", 2, ","));
+		PrefabCollection_scr prefabs = Make("Prefabs").AddComponent<PrefabCollection_scr>();
+		prefabs.IPlayer1 = Make("Player1").transform;
+		prefabs.ITile_Solid = Make("Tile").transform;
+		Engine.Frame();
+		Assert.Equal(prefabs.IPlayer1, PrefabCollection_scr.Player1);
+		Assert.Equal(prefabs.ITile_Solid, PrefabCollection_scr.Tile_Solid);
 	}
 }

@@ -11,9 +11,9 @@ public class PlayTests : SceneTest
 		Transform player1 = GameObject.Find("Player1").transform, player2 = GameObject.Find("Player2").transform;
 		Frames(2);
 		Frames(90, KeyCode.RightArrow);
-		Assert.InRange(player1.position.x, 1, 10);
+		Assert.InRange(player1.position.x, 5, 20);
 		Assert.Equal(player1.position.x + 2, player2.position.x, 3);
-		Assert.InRange(player1.GetComponent<Rigidbody>().velocity.x, 3.5f, 4);
+		Assert.InRange(player1.GetComponent<Rigidbody>().velocity.x, 9, 10);
 
 		float top = 0;
 		for (int i = 0; i < 10; i++)
