@@ -83,4 +83,34 @@ public class PlayTests : SceneTest
 		Engine.Reset();
 		Assert.Equal(2, PlayerPrefs.GetInt("UnlockedLevel"));
 	}
+
+	[Fact]
+	public void LevelTenOpensTheNextChapterWithItsMusicAndTheCapEndsTheDemo()
+	{
+		GlobalData_scr.CurrentLevel = 10;
+		GlobalData_scr.CurrentChapter = 1;
+		Level();
+		GameObject music = Make("GlobalMusic");
+		music.AddComponent<AudioSource>();
+		GlobalMusic_scr tracks = music.AddComponent<GlobalMusic_scr>();
+		tracks.Track3 = new AudioClip("Track3", 60);
+		Get<LevelTransition_scr>("GO_SYSTEM").LevelCap = 11;
+		GameObject.Find("Player1").transform.position = new Vector3(6, 0.3f, 0);
+		GameObject.Find("Player2").transform.position = new Vector3(8, 0.3f, 0);
+		Frames(2);
+		Engine.Frame(KeyCode.E);
+		Frames(40);
+		Assert.Equal("TheLeftKey_Scene", Application.loadedLevelName);
+		Assert.Equal(new[] { 1, 2, 1 }, new[] { GlobalData_scr.CurrentLevel, GlobalData_scr.CurrentChapter, GlobalData_scr.UnlockedLevel });
+		Assert.Equal(tracks.Track3, tracks.audio.clip);
+
+		Level();
+		GameObject.Find("Player1").transform.position = new Vector3(6, 0.3f, 0);
+		GameObject.Find("Player2").transform.position = new Vector3(8, 0.3f, 0);
+		GlobalData_scr.CurrentLevel = 10;
+		Frames(2);
+		Engine.Frame(KeyCode.E);
+		Frames(40);
+		Assert.Equal("DemoEnd_Scene", Application.loadedLevelName);
+	}
 }
