@@ -70,7 +70,7 @@ namespace UnityEngine
 	public static class Physics
 	{
 		const float Skin = 1e-4f;
-		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
+		static readonly Vector3 gravity = new Vector3(0, -9.81f, 0);
 		static readonly HashSet<(Collider, Collider)> ignored = new HashSet<(Collider, Collider)>();
 		static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 

@@ -66,7 +66,7 @@ namespace UnityEngine
 		public static float deltaTime { get { return 1f / 60; } }
 		public static float smoothDeltaTime { get { return deltaTime; } }
 		public static float fixedDeltaTime { get; set; }
-		public static int frameCount { get; internal set; }
+		internal static int frameCount { get; set; }
 		public static float time { get { return frameCount * deltaTime; } }
 	}
 
