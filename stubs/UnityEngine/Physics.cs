@@ -4,13 +4,13 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public class Collider : Component
+	public abstract class Collider : Component
 	{
 		public bool enabled = true;
 		public bool isTrigger;
 
-		internal virtual Vector3 Min { get { return transform.position; } }
-		internal virtual Vector3 Max { get { return transform.position; } }
+		internal abstract Vector3 Min { get; }
+		internal abstract Vector3 Max { get; }
 
 		// the rigidbody on its object or a parent
 		internal Rigidbody Body
