@@ -12,14 +12,12 @@ public class MenuTests : SceneTest
 		return items;
 	}
 
-	static GameObject MainMenu()
+	static void MainMenu()
 	{
 		Make("Arrow").AddComponent<SpriteRenderer>();
 		Items(null, "txt_Story", "txt_Settings", "txt_Multiplayer", "txt_Credits", "txt_Exit");
-		GameObject system = Make("GO_SYSTEM");
-		system.AddComponent<MainMenu_scr>();
+		Make("GO_SYSTEM").AddComponent<MainMenu_scr>();
 		Engine.Frame();
-		return system;
 	}
 
 	[Fact]
