@@ -124,10 +124,11 @@ public class LevelTests : SceneTest
 	public void LeverMovesItsGatesAndBackWhileTheCameraShakes()
 	{
 		Start();
-		GameObject gate = Scenes.Box("Gate", new Vector3(3, 1, 0), new Vector3(0.5f, 2, 1));
+		GameObject gate = Scenes.Box("Gate", new Vector3(3, 1, 0), new Vector3(0.5f, 2, 1)), sideways = Make("Sideways");
+		sideways.transform.position = new Vector3(5, 4, 0);
 		Lever_scr lever = Trigger("Lever", -1, 0.5f).AddComponent<Lever_scr>();
-		lever.MoveableGates = new[] { gate };
-		lever.GateDeltaMovement = new[] { new Vector3(0, 2, 0) };
+		lever.MoveableGates = new[] { gate, sideways };
+		lever.GateDeltaMovement = new[] { new Vector3(0, 2, 0), new Vector3(3, 0, 0) };
 		lever.RunTime = 1;
 		Frames(2);
 		OBLELOR_Screenshake_scr shake = Get<OBLELOR_Screenshake_scr>("Main Camera");
@@ -137,10 +138,12 @@ public class LevelTests : SceneTest
 		Assert.True(shake.ShakeFrames > 0);
 		Frames(60);
 		Assert.Equal(3, gate.transform.position.y, 1);
+		Assert.Equal(8, sideways.transform.position.x, 1);
 		Assert.Equal(0, shake.ShakeFrames);
 		Engine.Frame(KeyCode.E);
 		Frames(60);
 		Assert.Equal(1, gate.transform.position.y, 1);
+		Assert.Equal(5, sideways.transform.position.x, 1);
 	}
 
 	[Fact]

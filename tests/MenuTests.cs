@@ -108,6 +108,16 @@ public class MenuTests : SceneTest
 		Engine.Frame(KeyCode.Return);
 		Assert.Equal("3Level_Scene", Application.loadedLevelName);
 
+		GlobalData_scr.UnlockedChapter = 2;
+		ChapterSelect();
+		GameObject.Find("txt_Continue").AddComponent<ChapterSelectMouse_scr>().MenuID = 1;
+		Engine.Frame();
+		GameObject.Find("txt_Continue").SendMessage("OnMouseEnter");
+		GameObject.Find("txt_Continue").SendMessage("OnMouseDown");
+		Engine.Frame();
+		Assert.Equal("TheLadder_Scene", Application.loadedLevelName);
+		Assert.Equal(2, GlobalData_scr.CurrentChapter);
+
 		ChapterSelect_scr menu = ChapterSelect();
 		GameObject.Find("txt_ChapterSelect").AddComponent<ChapterSelectMouse_scr>().MenuID = 3;
 		ChapterSelectMouse_scr chapter = chapters[2].AddComponent<ChapterSelectMouse_scr>();

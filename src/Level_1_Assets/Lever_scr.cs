@@ -66,7 +66,7 @@ public class Lever_scr : MonoBehaviour {
 						MoveableGates[i].transform.position += new Vector3(Mathf.Abs(GateDeltaMovementN[i].x),0,0);
                         MainCamera.GetComponent<OBLELOR_Screenshake_scr>().Shake(2, 0.02f, 1, 1, 1);
 					}
-					if(MoveableGates[i].transform.position.x > GateEndPos[i].x)
+					else if(MoveableGates[i].transform.position.x > GateEndPos[i].x)
 					{
 						MoveableGates[i].transform.position -= new Vector3(Mathf.Abs(GateDeltaMovementN[i].x),0,0);
                         MainCamera.GetComponent<OBLELOR_Screenshake_scr>().Shake(2, 0.02f, 1, 1, 1);
@@ -79,7 +79,7 @@ public class Lever_scr : MonoBehaviour {
 						MoveableGates[i].transform.position += new Vector3(0,Mathf.Abs(GateDeltaMovementN[i].y),0);
                         MainCamera.GetComponent<OBLELOR_Screenshake_scr>().Shake(2, 0.02f, 1, 1, 1);
 					}
-					if(MoveableGates[i].transform.position.y > GateEndPos[i].y)
+					else if(MoveableGates[i].transform.position.y > GateEndPos[i].y)
 					{
 						MoveableGates[i].transform.position -= new Vector3(0,Mathf.Abs(GateDeltaMovementN[i].y),0);
                         MainCamera.GetComponent<OBLELOR_Screenshake_scr>().Shake(2, 0.02f, 1, 1, 1);

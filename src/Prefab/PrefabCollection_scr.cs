@@ -28,6 +28,8 @@ public class PrefabCollection_scr : MonoBehaviour {
 		Player2 = IPlayer2;
 		Tile_Solid = ITile_Solid;
 		Tile_JumpThrough = ITile_JumpThrough;
+		Tile_Ladder = ITile_Ladder;
+		Tile_Diagonal = ITile_Diagonal;
 		
 	}
 	

@@ -39,26 +39,31 @@ public class ChapterSelectMouse_scr : MonoBehaviour {
 				if(GlobalData_scr.UnlockedChapter == 1 )
 				{
 					Application.LoadLevel(GlobalData_scr.CH1LevelNames[GlobalData_scr.UnlockedLevel]);
+					GlobalData_scr.CurrentChapter = 1;
 				}
 
 				if(GlobalData_scr.UnlockedChapter == 2 )
 				{
 					Application.LoadLevel(GlobalData_scr.CH2LevelNames[GlobalData_scr.UnlockedLevel]);
+					GlobalData_scr.CurrentChapter = 2;
 				}
 
 				if(GlobalData_scr.UnlockedChapter == 3 )
 				{
 					Application.LoadLevel(GlobalData_scr.CH3LevelNames[GlobalData_scr.UnlockedLevel]);
+					GlobalData_scr.CurrentChapter = 3;
 				}
 
 				if(GlobalData_scr.UnlockedChapter == 4 )
 				{
 					Application.LoadLevel(GlobalData_scr.CH4LevelNames[GlobalData_scr.UnlockedLevel]);
+					GlobalData_scr.CurrentChapter = 4;
 				}
 
 				if(GlobalData_scr.UnlockedChapter == 5 )
 				{
 					Application.LoadLevel(GlobalData_scr.CH5LevelNames[GlobalData_scr.UnlockedLevel]);
+					GlobalData_scr.CurrentChapter = 5;
 				}
 			}
 			
