@@ -1,14 +1,21 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
 // The scenes that Unity would load, built in code (the game's scenes are not in this repository).
 public static class Scenes
 {
-	// the host's scene builder: chapter 1's levels have a small level here, other scenes are only printed
+	// the host's scene builder: the scenes that the game's scripts load by name; any other is only printed
 	public static void Load(string level)
 	{
-		if (Array.IndexOf(GlobalData_scr.CH1LevelNames, level) > 0) Level();
+		if (level == "MainMenu_Scene") MainMenu();
+		else if (level == "ChapterSelect_Scene") ChapterSelect();
+		else if (Enumerable.Range(1, 5).Any(chapter => level == "LevelSelect" + chapter + "_Scene")) LevelSelect();
+		else if (level == "Settings_Scene") Settings();
+		else if (level == "DemoEnd_Scene") DemoEnd();
+		else if (level != "" && new[] { GlobalData_scr.CH1LevelNames, GlobalData_scr.CH2LevelNames, GlobalData_scr.CH3LevelNames }
+			.Any(names => Array.IndexOf(names, level) > 0)) Level();
 		else Console.WriteLine(level + ": no scene here");
 	}
 
@@ -49,23 +56,82 @@ public static class Scenes
 		transition.OpenSound = new AudioClip("Open", 0.5f);
 
 		GameObject menu = new GameObject("PauseMenu");
-		Child("Arrow", menu, -2, 1).AddComponent<SpriteRenderer>();
-		Child("Background", menu, 0, 0).AddComponent<SpriteRenderer>();
-		Child("txt_Header", menu, 0, 2).AddComponent<MeshRenderer>();
-		string[] items = { "txt_Resume", "txt_Restart", "txt_Exit" };
-		for (int i = 0; i < items.Length; i++)
-		{
-			GameObject item = Child(items[i], menu, 0, 1 - i);
-			item.AddComponent<TextMesh>();
-			item.AddComponent<MeshRenderer>();
-			Child("Border", item, 0, 0).AddComponent<SpriteRenderer>();
-		}
+		Make("Arrow", menu, -2, 1).AddComponent<SpriteRenderer>();
+		Make("Background", menu).AddComponent<SpriteRenderer>();
+		Make("txt_Header", menu, 0, 2).AddComponent<MeshRenderer>();
+		Items(menu, 1, "txt_Resume", "txt_Restart", "txt_Exit");
 
 		GameObject camera = Camera();
 		camera.AddComponent<MainCamera_scr>();
 		camera.AddComponent<OBLELOR_Screenshake_scr>();
 		for (int i = 0; i < 10; i++) camera.AddComponent<AudioSource>();
 		Placeholders(camera.AddComponent<Audio_scr>());
+	}
+
+	public static void MainMenu()
+	{
+		Make("Arrow").AddComponent<SpriteRenderer>();
+		Items(null, 0, "txt_Story", "txt_Settings", "txt_Multiplayer", "txt_Credits", "txt_Exit");
+		Make("GO_SYSTEM").AddComponent<MainMenu_scr>();
+	}
+
+	public static void ChapterSelect()
+	{
+		Make("OpacityFilter1");
+		Make("OpacityFilter2");
+		Make("Arrow").AddComponent<SpriteRenderer>();
+		Make("Arrow2").AddComponent<SpriteRenderer>();
+		Items(Make("ChapterMenu"), 0, "txt_Chapter1", "txt_Chapter2", "txt_Chapter3", "txt_Chapter4", "txt_Chapter5", "txt_Back2");
+		Items(null, 0, "txt_Continue", "txt_NewGame", "txt_ChapterSelect", "txt_Back");
+		Make("GO_SYSTEM").AddComponent<ChapterSelect_scr>();
+	}
+
+	public static void LevelSelect()
+	{
+		Make("Arrow");
+		Make("txt_LevelNumber").AddComponent<TextMesh>();
+		Make("LevelPortraitsCollection");
+		for (int i = 0; i < 11; i++) Make("LevelSelectObject_" + i).AddComponent<SpriteRenderer>();
+		LevelSelect_scr menu = Make("GO_SYSTEM").AddComponent<LevelSelect_scr>();
+		// blank placeholder sprites
+		menu.SpriteSelected = new Sprite();
+		menu.SpriteUnlocked = new Sprite();
+		menu.SpriteLocked = new Sprite();
+	}
+
+	public static void Settings()
+	{
+		Make("Arrow").AddComponent<SpriteRenderer>();
+		Make("Arrow2").AddComponent<SpriteRenderer>();
+		Make("OpacityFilter1");
+		Make("OpacityFilter2");
+		Items(null, 0, "txt_Gameplay", "txt_Input", "txt_Audio", "txt_Video", "txt_Back");
+		Make("GameplayMenu");
+		Items(Make("InputMenu"), 0, "txt_Option1");
+		foreach (string name in new[] { "AudioMenu", "VideoMenu" })
+		{
+			GameObject menu = Make(name);
+			Items(menu, 0, "txt_Option1", "txt_Option2", "txt_Option3", "txt_Option4");
+			for (int i = 1; i < 4; i++) Make("txt_Option" + i + "V", menu).AddComponent<TextMesh>();
+		}
+		Make("GO_SYSTEM").AddComponent<Settings_scr>();
+	}
+
+	public static void DemoEnd()
+	{
+		Make("Demo").AddComponent<Demo_scr>().delayTime = 0.5f;
+	}
+
+	// menu items from the top down, one unit apart: text with a Border child
+	static void Items(GameObject parent, float top, params string[] names)
+	{
+		for (int i = 0; i < names.Length; i++)
+		{
+			GameObject item = Make(names[i], parent, 0, top - i);
+			item.AddComponent<TextMesh>();
+			item.AddComponent<MeshRenderer>();
+			Make("Border", item).AddComponent<SpriteRenderer>();
+		}
 	}
 
 	static GameObject Camera()
@@ -94,19 +160,19 @@ public static class Scenes
 		player.tag = "Player";
 		player.AddComponent<Rigidbody>().useGravity = false;
 		player.AddComponent<Animator>();
-		Child("BloodSpatter", player, 0, 0).AddComponent<ParticleSystem>();
-		BoxCollider wall = Child("BodyWall", player, 0, 0).AddComponent<BoxCollider>();
+		Make("BloodSpatter", player).AddComponent<ParticleSystem>();
+		BoxCollider wall = Make("BodyWall", player).AddComponent<BoxCollider>();
 		wall.size = new Vector3(0.4f, 0.4f, 1);
 		// in the game the body wall meets only boxes (a layer of its own); the stand-in has no layers, so it stays off
 		wall.enabled = false;
 	}
 
-	static GameObject Child(string name, GameObject parent, float x, float y)
+	public static GameObject Make(string name, GameObject parent = null, float x = 0, float y = 0)
 	{
-		GameObject child = new GameObject(name);
-		child.transform.parent = parent.transform;
-		child.transform.localPosition = new Vector3(x, y, 0);
-		return child;
+		GameObject go = new GameObject(name);
+		if (parent != null) go.transform.parent = parent.transform;
+		go.transform.localPosition = new Vector3(x, y, 0);
+		return go;
 	}
 
 	// blank placeholder clips for a script's sounds

@@ -124,8 +124,7 @@ public class LevelTests : SceneTest
 	public void LeverMovesItsGatesAndBackWhileTheCameraShakes()
 	{
 		Start();
-		GameObject gate = Scenes.Box("Gate", new Vector3(3, 1, 0), new Vector3(0.5f, 2, 1)), sideways = Make("Sideways");
-		sideways.transform.position = new Vector3(5, 4, 0);
+		GameObject gate = Scenes.Box("Gate", new Vector3(3, 1, 0), new Vector3(0.5f, 2, 1)), sideways = Scenes.Make("Sideways", null, 5, 4);
 		Lever_scr lever = Trigger("Lever", -1, 0.5f).AddComponent<Lever_scr>();
 		lever.MoveableGates = new[] { gate, sideways };
 		lever.GateDeltaMovement = new[] { new Vector3(0, 2, 0), new Vector3(3, 0, 0) };
@@ -150,7 +149,7 @@ public class LevelTests : SceneTest
 	public void GravityFlipperFlipsOncePerTouchOneOrBothPlayers()
 	{
 		Start();
-		GameObject flipper = Make("Flipper"), global = Make("GlobalFlipper");
+		GameObject flipper = Scenes.Make("Flipper"), global = Scenes.Make("GlobalFlipper");
 		Trigger("Collider", -1, 0.3f).transform.parent = flipper.transform;
 		Trigger("Collider", 1, 0.3f).transform.parent = global.transform;
 		flipper.AddComponent<GravityFlipper_scr>();
@@ -228,8 +227,8 @@ public class LevelTests : SceneTest
 	{
 		Start();
 		PushPlate_scr plate = Trigger("Plate", -1, 0.1f, 0.6f, 0.2f).AddComponent<PushPlate_scr>();
-		GameObject trap = Make("Trap");
-		Make("Particles", trap).AddComponent<ParticleSystem>();
+		GameObject trap = Scenes.Make("Trap");
+		Scenes.Make("Particles", trap).AddComponent<ParticleSystem>();
 		Trigger("Stasis", -1, 0.3f).transform.parent = trap.transform;
 		Trap_scr stasis = trap.transform.Find("Stasis").gameObject.AddComponent<Trap_scr>();
 		GameObject door = Scenes.Box("Door", new Vector3(6, 0.5f, 0), new Vector3(1, 1, 1));
@@ -238,7 +237,7 @@ public class LevelTests : SceneTest
 		GameObject through = Scenes.Box("JumpThrough", new Vector3(1, 0.7f, 0), new Vector3(1.2f, 0.2f, 1));
 		through.tag = "Solid";
 		through.AddComponent<JumpThrough_scr>();
-		GameObject shown = Make("Shown");
+		GameObject shown = Scenes.Make("Shown");
 		EnableGO_scr both = Trigger("Both", 0, 0.3f, 4).AddComponent<EnableGO_scr>();
 		both.gameObjectToChange = shown;
 		both.Show = true;
@@ -285,7 +284,7 @@ public class LevelTests : SceneTest
 		mover.Distance = 2;
 		mover.Runtime = 1;
 		mover.MoveActive = true;
-		Paralax_scr layer = Make("Layer").AddComponent<Paralax_scr>();
+		Paralax_scr layer = Scenes.Make("Layer").AddComponent<Paralax_scr>();
 		layer.ScrollRateX = layer.ScrollRateY = 50;
 		player1.transform.position = new Vector3(-1, 1.5f, 0);
 		Frames(2);
@@ -311,9 +310,9 @@ public class LevelTests : SceneTest
 	public void EyeBossTurnsToThePlayerItSeesAndItsLineEndsWhereItsRayHits()
 	{
 		Start();
-		GameObject boss = Make("EyeBoss");
+		GameObject boss = Scenes.Make("EyeBoss");
 		boss.transform.position = new Vector3(0, 3, 0);
-		Make("LineRenderer", boss).AddComponent<LineRenderer>();
+		Scenes.Make("LineRenderer", boss).AddComponent<LineRenderer>();
 		boss.AddComponent<OBJ_EyeBoss_scr>();
 		GameObject wall = Scenes.Box("Wall", new Vector3(0.5f, 1.6f, 0), new Vector3(0.3f, 0.3f, 1));
 		Frames(300);
@@ -331,12 +330,12 @@ public class LevelTests : SceneTest
 	[Fact]
 	public void EffectsFadeTheSpriteAndSetTheShaderBlur()
 	{
-		SpriteRenderer sprite = Make("Glow").AddComponent<SpriteRenderer>();
+		SpriteRenderer sprite = Scenes.Make("Glow").AddComponent<SpriteRenderer>();
 		sprite.color = new Color(1, 0.5f, 0.5f);
 		sprite.gameObject.AddComponent<SmoothFade_scr>().Speed = 0.05f;
-		MeshRenderer plane = Make("Plane").AddComponent<MeshRenderer>();
+		MeshRenderer plane = Scenes.Make("Plane").AddComponent<MeshRenderer>();
 		plane.gameObject.AddComponent<BlurControl>();
-		MeshRenderer layer = Make("Layer").AddComponent<MeshRenderer>();
+		MeshRenderer layer = Scenes.Make("Layer").AddComponent<MeshRenderer>();
 		layer.enabled = false;
 		layer.gameObject.AddComponent<LayerBlurEffect_scr>().BlurIntensity = 3;
 		float low = 1, high = 0, h = -1, s = 0, v;
@@ -367,9 +366,9 @@ public class LevelTests : SceneTest
 	public void TokenAtAndPrefabCollectionHandOnTheirValues()
 	{
 		Assert.Equal("b", OBLELOR_Collections.TokenAt("a,b,c", 2, ","));
-		PrefabCollection_scr prefabs = Make("Prefabs").AddComponent<PrefabCollection_scr>();
-		prefabs.IPlayer1 = Make("Player1").transform;
-		prefabs.ITile_Solid = Make("Tile").transform;
+		PrefabCollection_scr prefabs = Scenes.Make("Prefabs").AddComponent<PrefabCollection_scr>();
+		prefabs.IPlayer1 = Scenes.Make("Player1").transform;
+		prefabs.ITile_Solid = Scenes.Make("Tile").transform;
 		Engine.Frame();
 		Assert.Equal(prefabs.IPlayer1, PrefabCollection_scr.Player1);
 		Assert.Equal(prefabs.ITile_Solid, PrefabCollection_scr.Tile_Solid);

@@ -5,25 +5,11 @@ public class MenuTests : SceneTest
 {
 	static readonly Color Dark = new Color(0, 0.12941177f, 0.12941177f);
 
-	static GameObject[] Items(GameObject parent, params string[] names)
-	{
-		GameObject[] items = new GameObject[names.Length];
-		for (int i = 0; i < names.Length; i++) items[i] = Text(names[i], parent, -i);
-		return items;
-	}
-
-	static void MainMenu()
-	{
-		Make("Arrow").AddComponent<SpriteRenderer>();
-		Items(null, "txt_Story", "txt_Settings", "txt_Multiplayer", "txt_Credits", "txt_Exit");
-		Make("GO_SYSTEM").AddComponent<MainMenu_scr>();
-		Engine.Frame();
-	}
-
 	[Fact]
 	public void MainMenuMovesTheHighlightAndOpensTheChosenScene()
 	{
-		MainMenu();
+		Scenes.MainMenu();
+		Engine.Frame();
 		Engine.Frame(KeyCode.DownArrow);
 		Assert.Equal(Color.black, Get<TextMesh>("txt_Settings").color);
 		Assert.Equal(Color.white, GameObject.Find("txt_Settings").transform.Find("Border").GetComponent<SpriteRenderer>().color);
@@ -32,7 +18,8 @@ public class MenuTests : SceneTest
 		Engine.Frame(KeyCode.Return);
 		Assert.Equal("Settings_Scene", Application.loadedLevelName);
 
-		MainMenu();
+		Scenes.MainMenu();
+		Engine.Frame();
 		for (int i = 0; i < 6; i++) { Engine.Frame(KeyCode.DownArrow); Engine.Frame(); }
 		Engine.Frame(KeyCode.Return);
 		Assert.True(Engine.QuitRequested);
@@ -43,7 +30,8 @@ public class MenuTests : SceneTest
 	[Fact]
 	public void MainMenuMouseHighlightsTheHoveredItemAndClickOpensIt()
 	{
-		MainMenu();
+		Scenes.MainMenu();
+		Engine.Frame();
 		foreach (string name in new[] { "txt_Settings", "txt_Credits" })
 			GameObject.Find(name).AddComponent<MainMenuMouse_scr>().MenuID = name == "txt_Settings" ? 2 : 4;
 		Engine.Frame();
@@ -51,25 +39,23 @@ public class MenuTests : SceneTest
 		Assert.Equal(Color.black, Get<TextMesh>("txt_Credits").color);
 		GameObject.Find("txt_Credits").SendMessage("OnMouseExit");
 		Assert.False(Get<SpriteRenderer>("Arrow").enabled);
-		GameObject.Find("txt_Settings").SendMessage("OnMouseEnter");
-		GameObject.Find("txt_Settings").SendMessage("OnMouseDown");
+		Click("txt_Settings");
 		Engine.Frame();
 		Assert.Equal("Settings_Scene", Application.loadedLevelName);
 	}
 
-	GameObject[] chapters;
-
-	ChapterSelect_scr ChapterSelect()
+	// the mouse moves onto the item and clicks it
+	static void Click(string name)
 	{
-		Make("OpacityFilter1");
-		Make("OpacityFilter2");
-		Make("Arrow").AddComponent<SpriteRenderer>();
-		Make("Arrow2").AddComponent<SpriteRenderer>();
-		chapters = Items(Make("ChapterMenu"), "txt_Chapter1", "txt_Chapter2", "txt_Chapter3", "txt_Chapter4", "txt_Chapter5", "txt_Back2");
-		Items(null, "txt_Continue", "txt_NewGame", "txt_ChapterSelect", "txt_Back");
-		ChapterSelect_scr menu = Make("GO_SYSTEM").AddComponent<ChapterSelect_scr>();
+		GameObject.Find(name).SendMessage("OnMouseEnter");
+		GameObject.Find(name).SendMessage("OnMouseDown");
+	}
+
+	static ChapterSelect_scr ChapterSelect()
+	{
+		Scenes.ChapterSelect();
 		Engine.Frame();
-		return menu;
+		return Get<ChapterSelect_scr>("GO_SYSTEM");
 	}
 
 	[Fact]
@@ -109,27 +95,25 @@ public class MenuTests : SceneTest
 		Assert.Equal("3Level_Scene", Application.loadedLevelName);
 
 		GlobalData_scr.UnlockedChapter = 2;
-		ChapterSelect();
+		Scenes.ChapterSelect();
 		GameObject.Find("txt_Continue").AddComponent<ChapterSelectMouse_scr>().MenuID = 1;
 		Engine.Frame();
-		GameObject.Find("txt_Continue").SendMessage("OnMouseEnter");
-		GameObject.Find("txt_Continue").SendMessage("OnMouseDown");
+		Click("txt_Continue");
 		Engine.Frame();
 		Assert.Equal("TheLadder_Scene", Application.loadedLevelName);
 		Assert.Equal(2, GlobalData_scr.CurrentChapter);
 
-		ChapterSelect_scr menu = ChapterSelect();
+		Scenes.ChapterSelect();
 		GameObject.Find("txt_ChapterSelect").AddComponent<ChapterSelectMouse_scr>().MenuID = 3;
-		ChapterSelectMouse_scr chapter = chapters[2].AddComponent<ChapterSelectMouse_scr>();
+		ChapterSelectMouse_scr chapter = GameObject.Find("txt_Chapter3").AddComponent<ChapterSelectMouse_scr>();
 		chapter.MenuID = 3;
 		chapter.SceneID = 1;
 		Engine.Frame();
-		GameObject.Find("txt_ChapterSelect").SendMessage("OnMouseEnter");
-		GameObject.Find("txt_ChapterSelect").SendMessage("OnMouseDown");
+		ChapterSelect_scr menu = Get<ChapterSelect_scr>("GO_SYSTEM");
+		Click("txt_ChapterSelect");
 		Assert.Equal(1, menu.ScenePos);
 		Engine.Frame();
-		GameObject.Find("txt_Chapter3").SendMessage("OnMouseEnter");
-		GameObject.Find("txt_Chapter3").SendMessage("OnMouseDown");
+		Click("txt_Chapter3");
 		Engine.Frame();
 		Assert.Equal("LevelSelect3_Scene", Application.loadedLevelName);
 		Assert.Equal(3, GlobalData_scr.CurrentChapter);
@@ -140,15 +124,9 @@ public class MenuTests : SceneTest
 	{
 		GlobalData_scr.CurrentLevel = GlobalData_scr.CurrentChapter = GlobalData_scr.UnlockedChapter = 1;
 		GlobalData_scr.UnlockedLevel = 3;
-		Make("Arrow");
-		Make("txt_LevelNumber").AddComponent<TextMesh>();
-		Make("LevelPortraitsCollection");
-		for (int i = 0; i < 11; i++) Make("LevelSelectObject_" + i).AddComponent<SpriteRenderer>();
-		LevelSelect_scr menu = Make("GO_SYSTEM").AddComponent<LevelSelect_scr>();
-		menu.SpriteSelected = new Sprite();
-		menu.SpriteUnlocked = new Sprite();
-		menu.SpriteLocked = new Sprite();
+		Scenes.LevelSelect();
 		Engine.Frame();
+		LevelSelect_scr menu = Get<LevelSelect_scr>("GO_SYSTEM");
 		Assert.Equal(menu.SpriteSelected, Get<SpriteRenderer>("LevelSelectObject_1").sprite);
 		Assert.Equal(menu.SpriteUnlocked, Get<SpriteRenderer>("LevelSelectObject_3").sprite);
 		Assert.Equal(menu.SpriteLocked, Get<SpriteRenderer>("LevelSelectObject_4").sprite);
@@ -166,21 +144,9 @@ public class MenuTests : SceneTest
 
 	static Settings_scr Settings()
 	{
-		foreach (string name in new[] { "Arrow", "Arrow2" }) Make(name).AddComponent<SpriteRenderer>();
-		Make("OpacityFilter1");
-		Make("OpacityFilter2");
-		Items(null, "txt_Gameplay", "txt_Input", "txt_Audio", "txt_Video", "txt_Back");
-		Make("GameplayMenu");
-		Items(Make("InputMenu"), "txt_Option1");
-		foreach (string name in new[] { "AudioMenu", "VideoMenu" })
-		{
-			GameObject menu = Make(name);
-			Items(menu, "txt_Option1", "txt_Option2", "txt_Option3", "txt_Option4");
-			for (int i = 1; i < 4; i++) Make("txt_Option" + i + "V", menu).AddComponent<TextMesh>();
-		}
-		Settings_scr settings = Make("GO_SYSTEM").AddComponent<Settings_scr>();
+		Scenes.Settings();
 		Engine.Frame();
-		return settings;
+		return Get<Settings_scr>("GO_SYSTEM");
 	}
 
 	static void Press(params KeyCode[] keys)
@@ -279,10 +245,10 @@ public class MenuTests : SceneTest
 	[Fact]
 	public void GuiObjectKeepsItsOffsetFromTheCameraAsItMovesAndZooms()
 	{
-		GameObject camera = Make("Main Camera");
+		GameObject camera = Scenes.Make("Main Camera");
 		camera.tag = "MainCamera";
 		camera.AddComponent<Camera>().orthographicSize = 2;
-		GameObject hud = Make("HUD");
+		GameObject hud = Scenes.Make("HUD");
 		hud.transform.position = new Vector3(1, 2, 5);
 		hud.AddComponent<OBLELOR_GUIObject_scr>();
 		Engine.Frame();
@@ -296,8 +262,8 @@ public class MenuTests : SceneTest
 	[Fact]
 	public void CreditsScrollTheCameraAndEscapeReturnsToTheMainMenu()
 	{
-		Make("Camera");
-		Make("Credits").AddComponent<Credits_scr>().CameraScrolRate = new Vector3(0, -3, 0);
+		Scenes.Make("Camera");
+		Scenes.Make("Credits").AddComponent<Credits_scr>().CameraScrolRate = new Vector3(0, -3, 0);
 		Frames(60);
 		Assert.Equal(-3, GameObject.Find("Camera").transform.position.y, 3);
 		Engine.Frame(KeyCode.Escape);
@@ -307,7 +273,7 @@ public class MenuTests : SceneTest
 	[Fact]
 	public void DemoEndIgnoresKeysBeforeItsDelayThenOpensTheAddressAndQuits()
 	{
-		Make("Demo").AddComponent<Demo_scr>().delayTime = 0.5f;
+		Scenes.DemoEnd();
 		Press(KeyCode.Space);
 		Assert.Null(Engine.OpenedURL);
 		Frames(30);
@@ -319,9 +285,9 @@ public class MenuTests : SceneTest
 	[Fact]
 	public void EndLevelScalingShrinksEachLevelAndDestroysItOnceSmall()
 	{
-		GameObject big = Make("Level1"), small = Make("Level2");
+		GameObject big = Scenes.Make("Level1"), small = Scenes.Make("Level2");
 		small.transform.localScale = new Vector3(0.006f, 0.006f, 1);
-		EndLevelScaling_scr scaling = Make("End").AddComponent<EndLevelScaling_scr>();
+		EndLevelScaling_scr scaling = Scenes.Make("End").AddComponent<EndLevelScaling_scr>();
 		scaling.ScaleRate = 0.5f;
 		scaling.Levels = new[] { big, small };
 		Engine.Frame();

@@ -26,7 +26,7 @@ public class PlayTests : SceneTest
 		Assert.True(control.IsPlayer1Onground());
 		Assert.InRange(player1.position.y, 0.3f, 0.36f);
 
-		GameObject ceiling = Make("Ceiling");
+		GameObject ceiling = Scenes.Make("Ceiling");
 		ceiling.tag = "Solid";
 		ceiling.transform.position = new Vector3(0, 4, 0);
 		ceiling.AddComponent<BoxCollider>().size = new Vector3(40, 1, 1);
@@ -90,7 +90,7 @@ public class PlayTests : SceneTest
 		GlobalData_scr.CurrentLevel = 10;
 		GlobalData_scr.CurrentChapter = 1;
 		Level();
-		GameObject music = Make("GlobalMusic");
+		GameObject music = Scenes.Make("GlobalMusic");
 		music.AddComponent<AudioSource>();
 		GlobalMusic_scr tracks = music.AddComponent<GlobalMusic_scr>();
 		tracks.Track3 = new AudioClip("Track3", 60);

@@ -38,22 +38,4 @@ public abstract class SceneTest
 	{
 		return GameObject.Find(name).GetComponent<T>();
 	}
-
-	protected static GameObject Make(string name, GameObject parent = null)
-	{
-		GameObject go = new GameObject(name);
-		if (parent != null) go.transform.parent = parent.transform;
-		return go;
-	}
-
-	// a menu item: text with a Border child
-	protected static GameObject Text(string name, GameObject parent = null, float y = 0)
-	{
-		GameObject go = Make(name, parent);
-		go.transform.position = new Vector3(0, y, 0);
-		go.AddComponent<TextMesh>();
-		go.AddComponent<MeshRenderer>();
-		Make("Border", go).AddComponent<SpriteRenderer>();
-		return go;
-	}
 }
