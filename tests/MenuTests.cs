@@ -8,8 +8,7 @@ public class MenuTests : SceneTest
 	[Fact]
 	public void MainMenuMovesTheHighlightAndOpensTheChosenScene()
 	{
-		Scenes.MainMenu();
-		Engine.Frame();
+		Open<MainMenu_scr>(Scenes.MainMenu);
 		Engine.Frame(KeyCode.DownArrow);
 		Assert.Equal(Color.black, Get<TextMesh>("txt_Settings").color);
 		Assert.Equal(Color.white, GameObject.Find("txt_Settings").transform.Find("Border").GetComponent<SpriteRenderer>().color);
@@ -18,8 +17,7 @@ public class MenuTests : SceneTest
 		Engine.Frame(KeyCode.Return);
 		Assert.Equal("Settings_Scene", Application.loadedLevelName);
 
-		Scenes.MainMenu();
-		Engine.Frame();
+		Open<MainMenu_scr>(Scenes.MainMenu);
 		for (int i = 0; i < 6; i++) { Engine.Frame(KeyCode.DownArrow); Engine.Frame(); }
 		Engine.Frame(KeyCode.Return);
 		Assert.True(Engine.QuitRequested);
@@ -30,8 +28,7 @@ public class MenuTests : SceneTest
 	[Fact]
 	public void MainMenuMouseHighlightsTheHoveredItemAndClickOpensIt()
 	{
-		Scenes.MainMenu();
-		Engine.Frame();
+		Open<MainMenu_scr>(Scenes.MainMenu);
 		foreach (string name in new[] { "txt_Settings", "txt_Credits" })
 			GameObject.Find(name).AddComponent<MainMenuMouse_scr>().MenuID = name == "txt_Settings" ? 2 : 4;
 		Engine.Frame();
@@ -51,17 +48,18 @@ public class MenuTests : SceneTest
 		GameObject.Find(name).SendMessage("OnMouseDown");
 	}
 
-	static ChapterSelect_scr ChapterSelect()
+	// builds the menu scene, starts it and returns the menu's script on GO_SYSTEM
+	static T Open<T>(System.Action scene) where T : Component
 	{
-		Scenes.ChapterSelect();
+		scene();
 		Engine.Frame();
-		return Get<ChapterSelect_scr>("GO_SYSTEM");
+		return Get<T>("GO_SYSTEM");
 	}
 
 	[Fact]
 	public void ChapterSelectStartsANewGameOrOpensAChapterAndGoesBack()
 	{
-		ChapterSelect();
+		Open<ChapterSelect_scr>(Scenes.ChapterSelect);
 		Engine.Frame(KeyCode.Return);
 		Assert.Equal("1Level_Scene", Application.loadedLevelName);
 		Assert.Equal(1, GlobalData_scr.UnlockedLevel);
@@ -69,7 +67,7 @@ public class MenuTests : SceneTest
 		Assert.Equal(1, PlayerPrefs.GetInt("ChapterNumber"));
 		GlobalData_scr.CurrentLevel = 0;
 
-		ChapterSelect_scr menu = ChapterSelect();
+		ChapterSelect_scr menu = Open<ChapterSelect_scr>(Scenes.ChapterSelect);
 		Engine.Frame(KeyCode.DownArrow);
 		Assert.True(GameObject.Find("ChapterMenu").activeSelf);
 		Engine.Frame(KeyCode.Return);
@@ -90,7 +88,7 @@ public class MenuTests : SceneTest
 		GlobalData_scr.CurrentLevel = 2;
 		GlobalData_scr.UnlockedLevel = 3;
 		GlobalData_scr.UnlockedChapter = 1;
-		ChapterSelect();
+		Open<ChapterSelect_scr>(Scenes.ChapterSelect);
 		Engine.Frame(KeyCode.Return);
 		Assert.Equal("3Level_Scene", Application.loadedLevelName);
 
@@ -124,9 +122,7 @@ public class MenuTests : SceneTest
 	{
 		GlobalData_scr.CurrentLevel = GlobalData_scr.CurrentChapter = GlobalData_scr.UnlockedChapter = 1;
 		GlobalData_scr.UnlockedLevel = 3;
-		Scenes.LevelSelect();
-		Engine.Frame();
-		LevelSelect_scr menu = Get<LevelSelect_scr>("GO_SYSTEM");
+		LevelSelect_scr menu = Open<LevelSelect_scr>(Scenes.LevelSelect);
 		Assert.Equal(menu.SpriteSelected, Get<SpriteRenderer>("LevelSelectObject_1").sprite);
 		Assert.Equal(menu.SpriteUnlocked, Get<SpriteRenderer>("LevelSelectObject_3").sprite);
 		Assert.Equal(menu.SpriteLocked, Get<SpriteRenderer>("LevelSelectObject_4").sprite);
@@ -142,13 +138,6 @@ public class MenuTests : SceneTest
 		Assert.Equal(2, GlobalData_scr.CurrentLevel);
 	}
 
-	static Settings_scr Settings()
-	{
-		Scenes.Settings();
-		Engine.Frame();
-		return Get<Settings_scr>("GO_SYSTEM");
-	}
-
 	static void Press(params KeyCode[] keys)
 	{
 		foreach (KeyCode key in keys) { Engine.Frame(key); Engine.Frame(); }
@@ -157,7 +146,7 @@ public class MenuTests : SceneTest
 	[Fact]
 	public void SettingsChangeTheMusicVolumeAndApplyTheResolution()
 	{
-		Settings_scr settings = Settings();
+		Settings_scr settings = Open<Settings_scr>(Scenes.Settings);
 		Press(KeyCode.DownArrow, KeyCode.DownArrow, KeyCode.Return, KeyCode.DownArrow);
 		Assert.Equal(3, settings.ScenePos);
 		Frames(10, KeyCode.LeftArrow);
@@ -178,7 +167,7 @@ public class MenuTests : SceneTest
 	[Fact]
 	public void SettingsMouseOpensTheHoveredSubMenuAndItsBackReturns()
 	{
-		Settings_scr settings = Settings();
+		Settings_scr settings = Open<Settings_scr>(Scenes.Settings);
 		SettingsMouse_scr audio = GameObject.Find("txt_Audio").AddComponent<SettingsMouse_scr>();
 		audio.MenuID = 3;
 		SettingsMouse_scr back = GameObject.Find("AudioMenu").transform.Find("txt_Option4").gameObject.AddComponent<SettingsMouse_scr>();
