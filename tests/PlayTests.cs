@@ -26,6 +26,13 @@ public class PlayTests : SceneTest
 		Assert.True(control.IsPlayer1Onground());
 		Assert.InRange(player1.position.y, 0.3f, 0.36f);
 
+		// Jane jumps from the ground; Montez, in mid-air, falls on
+		player2.position = new Vector3(player2.position.x, 2, 0);
+		Engine.Frame();
+		Engine.Frame(KeyCode.Space);
+		Assert.Equal(8, control.Player1SpeedY);
+		Assert.True(control.Player2SpeedY < 0);
+
 		GameObject ceiling = Scenes.Make("Ceiling");
 		ceiling.tag = "Solid";
 		ceiling.transform.position = new Vector3(0, 4, 0);
@@ -84,6 +91,17 @@ public class PlayTests : SceneTest
 		Assert.Equal(2, PlayerPrefs.GetInt("UnlockedLevel"));
 	}
 
+	// both players on their goals, then Use
+	static void FinishLevel(int cap)
+	{
+		Get<LevelTransition_scr>("GO_SYSTEM").LevelCap = cap;
+		GameObject.Find("Player1").transform.position = new Vector3(6, 0.3f, 0);
+		GameObject.Find("Player2").transform.position = new Vector3(8, 0.3f, 0);
+		Frames(2);
+		Engine.Frame(KeyCode.E);
+		Frames(40);
+	}
+
 	[Fact]
 	public void LevelTenOpensTheNextChapterWithItsMusicAndTheCapEndsTheDemo()
 	{
@@ -94,23 +112,23 @@ public class PlayTests : SceneTest
 		music.AddComponent<AudioSource>();
 		GlobalMusic_scr tracks = music.AddComponent<GlobalMusic_scr>();
 		tracks.Track3 = new AudioClip("Track3", 60);
-		Get<LevelTransition_scr>("GO_SYSTEM").LevelCap = 11;
-		GameObject.Find("Player1").transform.position = new Vector3(6, 0.3f, 0);
-		GameObject.Find("Player2").transform.position = new Vector3(8, 0.3f, 0);
-		Frames(2);
-		Engine.Frame(KeyCode.E);
-		Frames(40);
+		FinishLevel(11);
 		Assert.Equal("TheLeftKey_Scene", Application.loadedLevelName);
 		Assert.Equal(new[] { 1, 2, 1 }, new[] { GlobalData_scr.CurrentLevel, GlobalData_scr.CurrentChapter, GlobalData_scr.UnlockedLevel });
 		Assert.Equal(tracks.Track3, tracks.audio.clip);
 
-		Level();
-		GameObject.Find("Player1").transform.position = new Vector3(6, 0.3f, 0);
-		GameObject.Find("Player2").transform.position = new Vector3(8, 0.3f, 0);
+		// replaying an earlier chapter's last level keeps the furthest chapter's progress
 		GlobalData_scr.CurrentLevel = 10;
-		Frames(2);
-		Engine.Frame(KeyCode.E);
-		Frames(40);
+		GlobalData_scr.CurrentChapter = 1;
+		GlobalData_scr.UnlockedChapter = 3;
+		GlobalData_scr.UnlockedLevel = 5;
+		FinishLevel(11);
+		Assert.Equal("TheLeftKey_Scene", Application.loadedLevelName);
+		Assert.Equal(new[] { 3, 5 }, new[] { PlayerPrefs.GetInt("UnlockedChapter"), PlayerPrefs.GetInt("UnlockedLevel") });
+
+		Level();
+		GlobalData_scr.CurrentLevel = 10;
+		FinishLevel(10);
 		Assert.Equal("DemoEnd_Scene", Application.loadedLevelName);
 	}
 }

@@ -102,7 +102,7 @@ public class PlayerControl_scr : MonoBehaviour
                 Player1SpeedX = 0;
             }
 
-            if (OBLELOR_Input.Left() == false && OBLELOR_Input.Right() == false && IsPlayer2Onground() == true && IsPlayer1Onground() == true)
+            if (OBLELOR_Input.Left() == false && OBLELOR_Input.Right() == false && IsPlayer2Onground() == true && IsPlayer2Onground() == true)
             {
                 Player2SpeedX = 0;
             }
@@ -400,10 +400,17 @@ public class PlayerControl_scr : MonoBehaviour
 
     void Jump()
     {
-        Player1SpeedY = Player1JumpForce;
-        Player2SpeedY = Player2JumpForce;
-        Player1IsJumping = true;
-        Player2IsJumping = true;
+        //Only a player who can jump
+        if (CanPlayer1Jump() == true)
+        {
+            Player1SpeedY = Player1JumpForce;
+            Player1IsJumping = true;
+        }
+        if (CanPlayer2Jump() == true)
+        {
+            Player2SpeedY = Player2JumpForce;
+            Player2IsJumping = true;
+        }
     }
     public bool IsPlayer1Onground()
     {

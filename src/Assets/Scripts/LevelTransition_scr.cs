@@ -57,7 +57,10 @@ public class LevelTransition_scr : MonoBehaviour {
 		{
 			GlobalData_scr.CurrentLevel = 0;
 			GlobalData_scr.CurrentChapter = GlobalData_scr.CurrentChapter + 1;
-			GlobalData_scr.UnlockedLevel = 1;
+			if(GlobalData_scr.CurrentChapter > GlobalData_scr.UnlockedChapter)
+			{
+				GlobalData_scr.UnlockedLevel = 1;
+			}
 		}
 		GlobalData_scr.CurrentLevel += 1;
 
