@@ -135,7 +135,10 @@ public class LevelTests : SceneTest
 		Frames(10);
 		Assert.InRange(gate.transform.position.y, 1.3f, 2.5f);
 		Assert.True(shake.ShakeFrames > 0);
-		Frames(60);
+		// half the run time, half the way
+		Frames(20);
+		Assert.InRange(sideways.transform.position.x, 6.3f, 6.7f);
+		Frames(40);
 		Assert.Equal(3, gate.transform.position.y, 1);
 		Assert.Equal(8, sideways.transform.position.x, 1);
 		Assert.Equal(0, shake.ShakeFrames);
@@ -220,6 +223,23 @@ public class LevelTests : SceneTest
 		Assert.Null(crate.transform.parent);
 		Assert.True(crate.GetComponent<Rigidbody>().velocity.x > 2);
 		Assert.True(crate.transform.position.x > player1.transform.position.x + 0.1f);
+
+		// a flip turns Jane round: Montez carries a box and throws it the way he faces
+		Object.Destroy(crate);
+		player1.transform.position = new Vector3(10, 0.3f, 0);
+		player2.transform.position = new Vector3(12, 0.3f, 0);
+		Trigger("Flip", 10, 0.3f).AddComponent<DirectionFlip_scr>();
+		Frames(10, KeyCode.RightArrow);
+		Frames(10);
+		crate = Crate("Crate", player2.transform.position.x + 0.9f, "Grab");
+		crate.transform.Find("Grab").gameObject.AddComponent<PushPull_scr>();
+		Frames(2);
+		Engine.Frame(KeyCode.E);
+		Assert.Equal(player2.transform, crate.transform.parent);
+		Engine.Frame();
+		Engine.Frame(KeyCode.E);
+		Frames(10);
+		Assert.True(crate.GetComponent<Rigidbody>().velocity.x > 2);
 	}
 
 	[Fact]
@@ -241,6 +261,7 @@ public class LevelTests : SceneTest
 		EnableGO_scr both = Trigger("Both", 0, 0.3f, 4).AddComponent<EnableGO_scr>();
 		both.gameObjectToChange = shown;
 		both.Show = true;
+		PushPlate_scr shared = Trigger("SharedPlate", 0, 0.1f, 3, 0.2f).AddComponent<PushPlate_scr>();
 		Frames(2);
 		Assert.True(plate.Active);
 		Assert.True(shown.activeSelf);
@@ -251,6 +272,8 @@ public class LevelTests : SceneTest
 		Frames(20, KeyCode.RightArrow);
 		Assert.Equal(new Vector3(-1, 0.3f, 0), player1.transform.position);
 		Assert.True(player2.transform.position.x > 1.5f);
+		// Montez has left the shared plate; Jane, held, still stands on it
+		Assert.True(shared.Active);
 		Engine.Frame(KeyCode.E);
 		Frames(40, KeyCode.LeftArrow);
 		Assert.False(plate.Active);
@@ -312,12 +335,14 @@ public class LevelTests : SceneTest
 		Start();
 		GameObject boss = Scenes.Make("EyeBoss");
 		boss.transform.position = new Vector3(0, 3, 0);
-		Scenes.Make("LineRenderer", boss).AddComponent<LineRenderer>();
+		LineRenderer line = Scenes.Make("LineRenderer", boss).AddComponent<LineRenderer>();
 		boss.AddComponent<OBJ_EyeBoss_scr>();
 		GameObject wall = Scenes.Box("Wall", new Vector3(0.5f, 1.6f, 0), new Vector3(0.3f, 0.3f, 1));
-		Frames(300);
+		Engine.Frame();
+		// still turning, its ray meets nothing: the line runs on past the floor's end
+		Assert.True(line.GetPosition(1).x < -20);
+		Frames(299);
 		Assert.Equal(Mathf.Atan2(2.7f, 1) * 180 / Mathf.PI, boss.transform.localEulerAngles.z, 1);
-		LineRenderer line = boss.transform.Find("LineRenderer").GetComponent<LineRenderer>();
 		Assert.Equal(boss.transform.position, line.GetPosition(0));
 		Assert.Equal(0.6f, line.GetPosition(1).y, 2);
 		Assert.Equal(-0.89f, line.GetPosition(1).x, 2);
@@ -325,6 +350,14 @@ public class LevelTests : SceneTest
 		Object.Destroy(wall);
 		Frames(300);
 		Assert.Equal(Mathf.Atan2(2.7f, -1) * 180 / Mathf.PI, boss.transform.localEulerAngles.z, 1);
+
+		// its bearing crosses 0 degrees: it turns the short way
+		boss.transform.position = new Vector3(5, 0.4f, 0);
+		Frames(300);
+		boss.transform.position = new Vector3(5, 0.2f, 0);
+		Frames(10);
+		float z = boss.transform.localEulerAngles.z;
+		Assert.True(z < 2 || z > 358);
 	}
 
 	[Fact]

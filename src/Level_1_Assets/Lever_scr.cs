@@ -25,8 +25,8 @@ public class Lever_scr : MonoBehaviour {
 		{
 			GateStartPos[i] = MoveableGates[i].transform.position;
 			GateEndPos[i] = MoveableGates[i].transform.position + GateDeltaMovement[i];
-			float a = Vector3.Distance(GateStartPos[i], GateEndPos[i]) / RunTime * Time.fixedDeltaTime;
-            GateDeltaMovementN[i] = new Vector3(GateDeltaMovement[i].x * a, GateDeltaMovement[i].y * a, GateDeltaMovement[i].x * a);
+			float a = Time.fixedDeltaTime / RunTime;
+            GateDeltaMovementN[i] = new Vector3(GateDeltaMovement[i].x * a, GateDeltaMovement[i].y * a, GateDeltaMovement[i].z * a);
 		    GateEndPos[i] = MoveableGates[i].transform.position;
 		}
         

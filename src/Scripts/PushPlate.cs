@@ -3,10 +3,12 @@ using UnityEngine;
 public class PushPlate_scr : MonoBehaviour 
 {	
 	public bool Active = false;
+	private int Players;
 
 	void OnTriggerEnter (Collider myCol)
 	{
 		if(myCol.gameObject.name == "Player1" || myCol.gameObject.name == "Player2"){
+			Players++;
 			Active = true;
 		}
 	}
@@ -14,7 +16,8 @@ public class PushPlate_scr : MonoBehaviour
 	void OnTriggerExit (Collider myCol)
 	{
 		if(myCol.gameObject.name == "Player1" || myCol.gameObject.name == "Player2"){
-			Active = false;
+			Players--;
+			Active = Players > 0;
 		}	
 	}
 }

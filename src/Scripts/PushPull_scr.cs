@@ -39,11 +39,18 @@ public class PushPull_scr : MonoBehaviour {
             inUse = false;
 						
 			transform.parent.gameObject.GetComponent<Rigidbody>().isKinematic = false;
+			
+			//The way the carrier faces
+			int Direction = GO_SYSTEM.GetComponent<PlayerControl_scr>().Player1Direction;
+			if(transform.parent.parent.name == "Player2")
+			{
+				Direction = GO_SYSTEM.GetComponent<PlayerControl_scr>().Player2Direction;
+			}
 			     
 			transform.parent.parent = null;
 			
 			//Throw
-			transform.parent.gameObject.GetComponent<Rigidbody>().AddForce(new Vector3(200*GO_SYSTEM.GetComponent<PlayerControl_scr>().Player1Direction,100,0));
+			transform.parent.gameObject.GetComponent<Rigidbody>().AddForce(new Vector3(200*Direction,100,0));
 		}
 
     }
@@ -69,10 +76,11 @@ public class PushPull_scr : MonoBehaviour {
 	
 	void OnTriggerStay (Collider col)
 	{
-        //Box Gently pushes player away to avoid overlap
+        //Box Gently pushes player away to avoid overlap, and a player still touching may use it
 		if(col.gameObject.tag == "Player")
 		{
-			transform.parent.GetComponent<Rigidbody>().AddForce((GO_SYSTEM.GetComponent<PlayerControl_scr>().Player1Direction*2),0,0);
+			PlayerCollision = col.gameObject;
+			transform.parent.GetComponent<Rigidbody>().AddForce((Mathf.Sign(transform.parent.position.x - col.transform.position.x)*2),0,0);
 		}
 	}
 }

@@ -100,6 +100,13 @@ namespace UnityEngine
 		public static float Clamp(float value, float min, float max) { return value < min ? min : value > max ? max : value; }
 		internal static float Clamp01(float value) { return Clamp(value, 0, 1); }
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
+		// the short way round the circle
+		public static float LerpAngle(float a, float b, float t)
+		{
+			float delta = Repeat(b - a, 360);
+			return a + (delta > 180 ? delta - 360 : delta) * Clamp01(t);
+		}
+		public static float Sign(float f) { return f >= 0 ? 1 : -1; }
 		internal static float Repeat(float t, float length) { return t - (float)Math.Floor(t / length) * length; }
 
 		public static bool Approximately(float a, float b)

@@ -47,12 +47,12 @@ public class OBJ_EyeBoss_scr : MonoBehaviour
         {
             if (transform.localEulerAngles.z < 360)
             {
-                transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, new Vector3(0, 0, Mathf.Abs(Angle)), 0.05f);
+                transform.localEulerAngles = new Vector3(0, 0, Mathf.LerpAngle(transform.localEulerAngles.z, Mathf.Abs(Angle), 0.05f));
             }
         }
         else
         {
-            transform.localEulerAngles = Vector3.Lerp(transform.localEulerAngles, new Vector3(0, 0, Mathf.Abs(Angle)), 0.05f);
+            transform.localEulerAngles = new Vector3(0, 0, Mathf.LerpAngle(transform.localEulerAngles.z, Mathf.Abs(Angle), 0.05f));
         }
 
         // line
@@ -65,9 +65,15 @@ public class OBJ_EyeBoss_scr : MonoBehaviour
         DeltaY_line = Mathf.Sin(transform.localEulerAngles.z * 1 * Mathf.PI / 180);
         DeltaZ_line = LineRadius;
 
-        Physics.Raycast(transform.position, new Vector3(-DeltaX_line, -DeltaY_line, DeltaZ_line), out hit);
-
-        LerpTargetPos = hit.point;
+        if (Physics.Raycast(transform.position, new Vector3(-DeltaX_line, -DeltaY_line, DeltaZ_line), out hit))
+        {
+            LerpTargetPos = hit.point;
+        }
+        else
+        {
+            // nothing in the way: the line runs on off the screen
+            LerpTargetPos = transform.position + new Vector3(-DeltaX_line, -DeltaY_line, DeltaZ_line) * 100;
+        }
 
         LineRenderer.GetComponent<LineRenderer>().SetPosition(0, transform.position);
         LineRenderer.GetComponent<LineRenderer>().SetPosition(1, LerpTargetPos);
