@@ -150,8 +150,8 @@ public class MenuTests : SceneTest
 		Press(KeyCode.DownArrow, KeyCode.DownArrow, KeyCode.Return, KeyCode.DownArrow);
 		Assert.Equal(3, settings.ScenePos);
 		Frames(10, KeyCode.LeftArrow);
-		Assert.Equal(89, GlobalData_scr.MusicVolume);
-		Assert.Equal("89", GameObject.Find("AudioMenu").transform.Find("txt_Option2V").GetComponent<TextMesh>().text);
+		Assert.Equal(90, GlobalData_scr.MusicVolume);
+		Assert.Equal("90", GameObject.Find("AudioMenu").transform.Find("txt_Option2V").GetComponent<TextMesh>().text);
 		Press(KeyCode.RightArrow);
 		Assert.Equal(91, GlobalData_scr.MusicVolume);
 

@@ -107,7 +107,7 @@ public class Animation_scr : MonoBehaviour {
                     }
                     else if (GO_SYSTEM.GetComponent<PlayerControl_scr>().Player2SpeedX > -0.2 && GO_SYSTEM.GetComponent<PlayerControl_scr>().Player2SpeedX < 0.2)
                     {
-                        Player2.GetComponent<Animator>().Play("Montez_Idle", 0, 0);
+                        Player2.GetComponent<Animator>().Play("Montez_Idle", 0);
                     }
                 }
 

@@ -31,7 +31,7 @@ public class GravityFlipper_scr : MonoBehaviour
                 GO_SYSTEM.GetComponent<PlayerControl_scr>().Player1GravityForce = -GO_SYSTEM.GetComponent<PlayerControl_scr>().Player1GravityForce;
                 GO_SYSTEM.GetComponent<PlayerControl_scr>().Player1JumpForce = -GO_SYSTEM.GetComponent<PlayerControl_scr>().Player1JumpForce;
                 GO_SYSTEM.GetComponent<PlayerControl_scr>().Player1MinJumpForce = -GO_SYSTEM.GetComponent<PlayerControl_scr>().Player1MinJumpForce;
-                GO_SYSTEM.GetComponent<PlayerControl_scr>().Player2SpeedY = 0;
+                GO_SYSTEM.GetComponent<PlayerControl_scr>().Player1SpeedY = 0;
                 Player1.transform.localEulerAngles += new Vector3(0, 0, 180);
 
                 GO_SYSTEM.GetComponent<PlayerControl_scr>().Player2GravityForce = -GO_SYSTEM.GetComponent<PlayerControl_scr>().Player2GravityForce;

@@ -42,6 +42,7 @@ public class MainMenuMouse_scr : MonoBehaviour {
 		
 		if(GO_SYSTEM.GetComponent<MainMenu_scr>().MenuPos == 5)
 		{
+				GlobalData_scr.Save();
 				Application.Quit();
 		}	
 	}

@@ -92,7 +92,7 @@ public class ChapterSelect_scr : MonoBehaviour {
 		}
 		else
 		{
-			if(Input.GetKeyDown(KeyCode.UpArrow) && MenuPos > Min)
+			if(Input.GetKeyDown(KeyCode.UpArrow) && MenuPos > 1)
 			{
 				MenuPos --;
 				UpdateMenu();

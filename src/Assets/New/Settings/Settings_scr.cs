@@ -100,7 +100,7 @@ public class Settings_scr : MonoBehaviour {
 
 		}
 
-		if (Input.GetKey (KeyCode.LeftArrow) && ScenePos == 3) {
+		if (Input.GetKey (KeyCode.LeftArrow) && !Input.GetKeyDown (KeyCode.LeftArrow) && ScenePos == 3) {
 		
 			if (MenuPos == 2) {
 			
@@ -130,7 +130,7 @@ public class Settings_scr : MonoBehaviour {
 		
 		}
 
-		if (Input.GetKey (KeyCode.RightArrow) && ScenePos == 3) {
+		if (Input.GetKey (KeyCode.RightArrow) && !Input.GetKeyDown (KeyCode.RightArrow) && ScenePos == 3) {
 		
 			if (MenuPos == 2) {
 			
