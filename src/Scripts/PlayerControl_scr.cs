@@ -102,7 +102,7 @@ public class PlayerControl_scr : MonoBehaviour
                 Player1SpeedX = 0;
             }
 
-            if (OBLELOR_Input.Left() == false && OBLELOR_Input.Right() == false && IsPlayer2Onground() == true && IsPlayer2Onground() == true)
+            if (OBLELOR_Input.Left() == false && OBLELOR_Input.Right() == false && IsPlayer2Onground() == true)
             {
                 Player2SpeedX = 0;
             }
