@@ -25,8 +25,8 @@ public class Lever_scr : MonoBehaviour {
 		{
 			GateStartPos[i] = MoveableGates[i].transform.position;
 			GateEndPos[i] = MoveableGates[i].transform.position + GateDeltaMovement[i];
-			float a = Time.fixedDeltaTime / RunTime;
-            GateDeltaMovementN[i] = new Vector3(GateDeltaMovement[i].x * a, GateDeltaMovement[i].y * a, GateDeltaMovement[i].z * a);
+			float Step = Time.fixedDeltaTime / RunTime;
+            GateDeltaMovementN[i] = new Vector3(GateDeltaMovement[i].x * Step, GateDeltaMovement[i].y * Step, GateDeltaMovement[i].z * Step);
 		    GateEndPos[i] = MoveableGates[i].transform.position;
 		}
         

@@ -7,8 +7,8 @@ public class Audio_scr : MonoBehaviour
     public AudioClip[] JumpCycle = new AudioClip[10];
     public AudioClip[] LadderCycle = new AudioClip[10];
     AudioSource[] AudioChannel = new AudioSource[10];
-    private int I;
-    private int A;
+    private int WalkFrames;
+    private int LadderFrames;
 	// Use this for initialization
 	void Start ()
     {
@@ -27,7 +27,7 @@ public class Audio_scr : MonoBehaviour
         {
             if (GO_SYSTEM.GetComponent<PlayerControl_scr>().IsPlayer1Onground() || GO_SYSTEM.GetComponent<PlayerControl_scr>().IsPlayer2Onground())
             {
-                if (I >= 13){I = 0;Play(WalkCycle[Random.Range(0, WalkCycle.Length)], 0.1f);}else{I++;}
+                if (WalkFrames >= 13){WalkFrames = 0;Play(WalkCycle[Random.Range(0, WalkCycle.Length)], 0.1f);}else{WalkFrames++;}
             }
         }
 
@@ -44,7 +44,7 @@ public class Audio_scr : MonoBehaviour
         {
             if (GO_SYSTEM.GetComponent<PlayerControl_scr>().Player1IsOnLadder || GO_SYSTEM.GetComponent<PlayerControl_scr>().Player2IsOnLadder)
             {
-                if (A > 15) { A = 0; Play(LadderCycle[Random.Range(0, LadderCycle.Length)], 0.2f); } else { A++; }
+                if (LadderFrames > 15) { LadderFrames = 0; Play(LadderCycle[Random.Range(0, LadderCycle.Length)], 0.2f); } else { LadderFrames++; }
             }
         }
 	}
@@ -52,15 +52,15 @@ public class Audio_scr : MonoBehaviour
     public void Play(AudioClip Clip, float Volume)
     {
         //Looks for an unused audio source and plays an audio clip on it at a specified volume
-        bool TempPlayband = false;
+        bool Played = false;
         for (int i = 0; i < 10; i++)
         {
-            if (!AudioChannel[i].isPlaying && !TempPlayband)
+            if (!AudioChannel[i].isPlaying && !Played)
             {              
                 AudioChannel[i].clip = Clip;
                 AudioChannel[i].volume = Volume;
                 AudioChannel[i].Play();
-                TempPlayband = true;           
+                Played = true;           
             }
         }
     }

@@ -20,7 +20,7 @@ public class Trap_scr : MonoBehaviour
 	private Vector3 Player1Pos;
 	private Vector3 Player2Pos;
 	
-	private Color Awe;
+	private Color ParticleColor;
 	// Use this for initialization
 	void Start () 
 	{
@@ -38,16 +38,16 @@ public class Trap_scr : MonoBehaviour
 				StunActive = true;
 				Player1Pos = Player1.transform.position;
 				Player2Pos = Player2.transform.position;
-				Awe = new Color(255,0,0,1);
+				ParticleColor = new Color(255,0,0,1);
                 //Set particle color to reflect stasis
-                transform.parent.Find("Particles").GetComponent<ParticleSystem>().startColor = Awe;
+                transform.parent.Find("Particles").GetComponent<ParticleSystem>().startColor = ParticleColor;
 			}
 			else
 			{
                 //Toggle On/Off
                 StunActive = false;
-				Awe = new Color(0,255,0,1);
-				transform.parent.Find("Particles").GetComponent<ParticleSystem>().startColor = Awe;
+				ParticleColor = new Color(0,255,0,1);
+				transform.parent.Find("Particles").GetComponent<ParticleSystem>().startColor = ParticleColor;
 			}
 		}
 		

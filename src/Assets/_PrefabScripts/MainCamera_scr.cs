@@ -18,7 +18,7 @@ public class MainCamera_scr : MonoBehaviour
     private float DistanceX;
     private float DistanceY;
     private float Distance;
-    private int I;
+    private int ZoomInFrames;
     private bool Player1Buffer = true;
     private bool Player2Buffer = true;
 
@@ -212,18 +212,18 @@ public class MainCamera_scr : MonoBehaviour
 
                 if (OrthoSizeReal > OrthoSizeSupp)
                 {
-                    if (I > 80)
+                    if (ZoomInFrames > 80)
                     {
                         OrthoSizeReal = OrthoSizeSupp;
                     }
                     else
                     {
-                        I++;
+                        ZoomInFrames++;
                     }
                 }
                 else
                 {
-                    I = 0;
+                    ZoomInFrames = 0;
                     OrthoSizeReal = OrthoSizeSupp;
                 }
             }

@@ -20,7 +20,7 @@ public struct HSVColor
 		float hh = h / 60;
 		int i = (int) hh;
 		float ff = (hh - i);
-		float p1 = v * (1 - s);
+		float p = v * (1 - s);
 		float q = v * (1 - (s * ff));
 		float t = v * (1 - (s * (1 - ff)));
 		
@@ -31,31 +31,31 @@ public struct HSVColor
 			case 0:
 				c.r = v;
 				c.g = t;
-				c.b = p1;
+				c.b = p;
 				break;
 			case 1:
 				c.r = q;
 				c.g = v;
-				c.b = p1;
+				c.b = p;
 				break;
 			case 2:
-				c.r = p1;
+				c.r = p;
 				c.g = v;
 				c.b = t;
 				break;
 			case 3:
-				c.r = p1;
+				c.r = p;
 				c.g = q;
 				c.b = v;
 				break;
 			case 4:
 				c.r = t;
-				c.g = p1;
+				c.g = p;
 				c.b = v;
 				break;
 			default:
 				c.r = v;
-				c.g = p1;
+				c.g = p;
 				c.b = q;
 				break;
 		}

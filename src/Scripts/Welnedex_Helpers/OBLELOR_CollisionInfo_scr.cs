@@ -35,13 +35,13 @@ public class OBLELOR_CollisionInfo_scr : MonoBehaviour
 		}
 	}
 	
-	public bool IsCollidingWith(GameObject OIQ)
+	public bool IsCollidingWith(GameObject Other)
 	{
 		bool rv = false;
 		
 		for(int i = 0; i < 10; i++)
 		{
-			if(OIQ.gameObject == ActiveCollisions[i] )
+			if(Other.gameObject == ActiveCollisions[i] )
 			{
 				rv = true;
 			}
