@@ -59,7 +59,7 @@ public class Lever_scr : MonoBehaviour {
 			}
 			for(int i = 0; i < MoveableGates.Length; i++)
 			{
-				if(System.Math.Round((double)MoveableGates[i].transform.position.x, 1) != System.Math.Round((double)GateEndPos[i].x, 1))
+				if(System.Math.Round(MoveableGates[i].transform.position.x, 1) != System.Math.Round(GateEndPos[i].x, 1))
 				{
 					if(MoveableGates[i].transform.position.x < GateEndPos[i].x)
 					{
@@ -72,7 +72,7 @@ public class Lever_scr : MonoBehaviour {
                         MainCamera.GetComponent<OBLELOR_Screenshake_scr>().Shake(2, 0.02f, 1, 1, 1);
 					}
 				}
-				if(System.Math.Round((double)MoveableGates[i].transform.position.y, 1) != System.Math.Round((double)GateEndPos[i].y, 1))
+				if(System.Math.Round(MoveableGates[i].transform.position.y, 1) != System.Math.Round(GateEndPos[i].y, 1))
 				{
 					if(MoveableGates[i].transform.position.y < GateEndPos[i].y)
 					{

@@ -18,7 +18,7 @@ public class EndLevelScaling_scr : MonoBehaviour
         {
             if (Levels[i] != null)
             {
-                Levels[i].transform.localScale -= new Vector3(ScaleRate * Levels[i].transform.localScale.x / 1f, ScaleRate * Levels[i].transform.localScale.y / 1f, 0);
+                Levels[i].transform.localScale -= new Vector3(ScaleRate * Levels[i].transform.localScale.x, ScaleRate * Levels[i].transform.localScale.y, 0);
                 if (Levels[i].transform.localScale.x < 0.004)
                 {
                     Destroy(Levels[i]);

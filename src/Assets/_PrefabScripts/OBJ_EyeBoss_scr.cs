@@ -61,8 +61,8 @@ public class OBJ_EyeBoss_scr : MonoBehaviour
         float DeltaY_line;
         float DeltaZ_line;
 
-        DeltaX_line = Mathf.Cos(transform.localEulerAngles.z * 1 * Mathf.PI / 180);
-        DeltaY_line = Mathf.Sin(transform.localEulerAngles.z * 1 * Mathf.PI / 180);
+        DeltaX_line = Mathf.Cos(transform.localEulerAngles.z * Mathf.PI / 180);
+        DeltaY_line = Mathf.Sin(transform.localEulerAngles.z * Mathf.PI / 180);
         DeltaZ_line = LineRadius;
 
         if (Physics.Raycast(transform.position, new Vector3(-DeltaX_line, -DeltaY_line, DeltaZ_line), out hit))
