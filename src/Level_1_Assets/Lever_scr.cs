@@ -6,7 +6,6 @@ public class Lever_scr : MonoBehaviour {
 	public Vector3[] GateDeltaMovement = new Vector3[2];
 	public float RunTime = 0;
 	private Vector3[] GateEndPos = new Vector3[2];
-	private Vector3[] GateStartPos = new Vector3[2];
 	private Vector3[] GateDeltaMovementN = new Vector3[2];
 	private GameObject GO_SYSTEM;
     private GameObject MainCamera;
@@ -23,8 +22,6 @@ public class Lever_scr : MonoBehaviour {
         MainCamera = GameObject.Find("Main Camera");
 		for(int i = 0; i < MoveableGates.Length; i++)
 		{
-			GateStartPos[i] = MoveableGates[i].transform.position;
-			GateEndPos[i] = MoveableGates[i].transform.position + GateDeltaMovement[i];
 			float Step = Time.fixedDeltaTime / RunTime;
             GateDeltaMovementN[i] = new Vector3(GateDeltaMovement[i].x * Step, GateDeltaMovement[i].y * Step, GateDeltaMovement[i].z * Step);
 		    GateEndPos[i] = MoveableGates[i].transform.position;

@@ -97,7 +97,7 @@ public class PlayerControl_scr : MonoBehaviour
 
             Time.fixedDeltaTime = Time.deltaTime;
 
-            if (OBLELOR_Input.Left() == false && OBLELOR_Input.Right() == false && IsPlayer1Onground() == true && IsPlayer1Onground() == true)
+            if (OBLELOR_Input.Left() == false && OBLELOR_Input.Right() == false && IsPlayer1Onground() == true)
             {
                 Player1SpeedX = 0;
             }

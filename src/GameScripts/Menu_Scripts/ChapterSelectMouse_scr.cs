@@ -75,10 +75,6 @@ public class ChapterSelectMouse_scr : MonoBehaviour {
 				GlobalData_scr.UnlockedLevel = 1;
 				GlobalData_scr.Save();
 				Application.LoadLevel(GlobalData_scr.CH1LevelNames[1]);
-				
-				
-				GlobalData_scr.Save();
-				Application.LoadLevel(GlobalData_scr.CH1LevelNames[1]);
 			}
 			
 			if(GO_SYSTEM.GetComponent<ChapterSelect_scr>().MenuPos == 3)
